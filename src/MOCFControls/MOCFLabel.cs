@@ -1,0 +1,117 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace MOCFControls
+{
+	/// <summary>
+	/// MOCFLabel 的摘要说明。
+	/// </summary>
+	public class MOCFLabel : System.Windows.Forms.Control
+	{
+		/// <summary>
+		/// Created on first paint at the ClientSize of that moment, then reused.
+		/// </summary>
+		private Bitmap m_bmpOffscreen;
+		private string m_text;
+		public override string Text
+		{
+			get
+			{
+				return m_text;
+			}
+			set
+			{
+				m_text = value;
+				Invalidate();
+			}
+		}
+
+		public MOCFLabel()
+		{		
+
+			//设置大小
+			base.Size = new Size(180, 21);
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (m_bmpOffscreen == null)
+			{
+				m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
+			}
+
+			Graphics gOffscreen = Graphics.FromImage(m_bmpOffscreen);
+			
+			gOffscreen.Clear(BackColor);
+			// Filling with the parent's colour makes the label blend in. Parent must be set before
+			// painting.
+			Brush bgbrush=new SolidBrush(this.Parent.BackColor);
+			gOffscreen.FillRectangle(bgbrush, ClientRectangle);
+			if (Text != null)
+			{
+				string s=this.Text;
+				Font f = new Font("Arial",16,FontStyle.Regular);				
+				SolidBrush fontColor = new SolidBrush(Color.Black);
+				float l = this.Top;
+				float h = this.Left;
+				gOffscreen.DrawString(s, f, fontColor,l,h);
+			}
+
+			e.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
+			base.OnPaint(e);
+
+		}
+
+		/// <summary>
+		/// Draws the same content as OnPaint.
+		/// </summary>
+		protected override void OnPaintBackground(PaintEventArgs e)
+		{
+			if (m_bmpOffscreen == null)
+			{
+				m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
+			}
+
+			Graphics gOffscreen = Graphics.FromImage(m_bmpOffscreen);
+			gOffscreen.Clear(BackColor);
+			Brush bgbrush=new SolidBrush(this.Parent.BackColor);
+			gOffscreen.FillRectangle(bgbrush, ClientRectangle);
+
+			if (Text != null)
+			{
+				string s=this.Text;
+				Font f = new Font("Arial",16,FontStyle.Regular);				
+				SolidBrush fontColor = new SolidBrush(Color.Black);
+				float l = this.Top;
+				float h = this.Left;
+				gOffscreen.DrawString(s, f, fontColor,l,h);
+			}
+
+			e.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
+			base.OnPaint(e);
+		}
+
+		/// <summary>
+		/// The base handler is not called, so MouseDown and MouseUp events are not raised.
+		/// </summary>
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			Invalidate();
+		}
+
+		protected override void OnMouseUp(MouseEventArgs e)
+		{
+			Invalidate();
+		}
+
+		/// <summary>
+		/// The colour of the top-left pixel stands for the image background.
+		/// </summary>
+		private Color BackgroundImageColor(Image image)
+		{
+			Bitmap m_cmpTemp=new Bitmap(image);
+			return m_cmpTemp.GetPixel(0,0);
+		}
+		
+	}
+}

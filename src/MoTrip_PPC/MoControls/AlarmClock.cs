@@ -1,0 +1,62 @@
+using System;
+using System.Windows.Forms;
+
+namespace MoTrip_PPC.MoControls
+{
+	/// <summary>
+	/// AlarmClock 的摘要说明。
+	/// </summary>
+	public partial class AlarmClock
+	{
+		private float TimeZone;
+
+		private DateTime TimeToAlarm;
+
+		private DateTime now;
+		private DateTime temp;
+
+		private System.Windows.Forms.Timer aTimer;
+
+		private string message;
+		private bool message_showed;
+
+		public AlarmClock()
+		{
+			TimeZone=0f;
+			aTimer=new System.Windows.Forms.Timer();
+			aTimer.Enabled=false;
+			aTimer.Tick+=new EventHandler(this.aTimer_Tick);
+			// The tick fires once a second but does nothing until setAlarm enables the timer.
+			aTimer.Interval=1000;
+			message="";
+			message_showed=false;
+		}
+
+		public void setAlarm(float timezone,DateTime time,string smessage)
+		{
+			TimeZone=timezone;
+			TimeToAlarm=time;
+			message=smessage;
+			aTimer.Enabled=true;
+			message_showed=false;
+		}
+
+		/// <summary>
+		/// Converts device local time to the stored zone. Example: zone 5.5 gives 5 h 30 min; with
+		/// local offset +8 the result is local time minus 2 h 30 min.
+		/// </summary>
+		private DateTime getTimeOfCurrentZone()
+		{
+			
+			int hour=(int)this.TimeZone;
+			int min=(int)((TimeZone-hour)*60);
+			int second=(int)(((TimeZone-hour)*60-min)*60);
+
+			DateTime today= System.DateTime.Now;
+			System.TimeZone ctz=System.TimeZone.CurrentTimeZone;
+			TimeSpan ts=ctz.GetUtcOffset(today);
+			DateTime ctime=today.Add(new TimeSpan(0,hour,min,second,0)-ts);
+			return ctime;
+		}
+	}
+}
