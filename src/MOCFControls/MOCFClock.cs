@@ -33,6 +33,15 @@ namespace MOCFControls
 
 		private System.Windows.Forms.Timer atimer;
 
+		public MOCFClock()
+		{
+			// Moves the clock to the time of its zone once a second.
+			atimer=new System.Windows.Forms.Timer();
+			atimer.Interval=1000;
+			atimer.Tick+=new EventHandler(this.OnTimer);
+			atimer.Enabled=true;
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);

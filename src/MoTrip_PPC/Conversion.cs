@@ -115,6 +115,7 @@ namespace MoTrip_PPC
 			this.button_OK.Location = new System.Drawing.Point(88, 208);
 			this.button_OK.Size = new System.Drawing.Size(50, 20);
 			this.button_OK.Text = "OK";
+			this.button_OK.Click += new System.EventHandler(this.button_OK_Click);
 			// 
 			// Conversion
 			// 
@@ -286,6 +287,11 @@ namespace MoTrip_PPC
 		private void comboBox_des_SelectedValueChanged(object sender, System.EventArgs e)
 		{
 			convert();
+		}
+
+		private void button_OK_Click(object sender, System.EventArgs e)
+		{
+			this.Dispose();
 		}
 
 

@@ -60,6 +60,7 @@ namespace MoTrip_PPC
         private System.Windows.Forms.MenuItem miCurrency;
         private System.Windows.Forms.MenuItem miUpdate;
         private System.Windows.Forms.MenuItem miAbout;
+        private System.Windows.Forms.MenuItem miConversion;
         private System.Windows.Forms.Label label_week;
         private System.Windows.Forms.Label label_date;
         private System.Windows.Forms.Label label_week1;
@@ -220,6 +221,7 @@ namespace MoTrip_PPC
             this.menuItem2 = new System.Windows.Forms.MenuItem();
             this.miCredit = new System.Windows.Forms.MenuItem();
             this.miAbout = new System.Windows.Forms.MenuItem();
+            this.miConversion = new System.Windows.Forms.MenuItem();
             // 
             // panelToday
             // 
@@ -271,63 +273,63 @@ namespace MoTrip_PPC
             // 
             this.label_date4.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_date4.Location = new System.Drawing.Point(40, 244);
-            this.label_date4.Size = new System.Drawing.Size(52, 12);
+            this.label_date4.Size = new System.Drawing.Size(52, 14);
             this.label_date4.Text = "date";
             // 
             // label_week4
             // 
             this.label_week4.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_week4.Location = new System.Drawing.Point(101, 244);
-            this.label_week4.Size = new System.Drawing.Size(40, 12);
+            this.label_week4.Size = new System.Drawing.Size(40, 14);
             this.label_week4.Text = "week";
             // 
             // label_date3
             // 
             this.label_date3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_date3.Location = new System.Drawing.Point(40, 205);
-            this.label_date3.Size = new System.Drawing.Size(52, 12);
+            this.label_date3.Size = new System.Drawing.Size(52, 14);
             this.label_date3.Text = "date";
             // 
             // label_week3
             // 
             this.label_week3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_week3.Location = new System.Drawing.Point(101, 205);
-            this.label_week3.Size = new System.Drawing.Size(40, 12);
+            this.label_week3.Size = new System.Drawing.Size(40, 14);
             this.label_week3.Text = "week";
             // 
             // label_date2
             // 
             this.label_date2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_date2.Location = new System.Drawing.Point(40, 166);
-            this.label_date2.Size = new System.Drawing.Size(52, 12);
+            this.label_date2.Size = new System.Drawing.Size(52, 14);
             this.label_date2.Text = "date";
             // 
             // label_week2
             // 
             this.label_week2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_week2.Location = new System.Drawing.Point(101, 166);
-            this.label_week2.Size = new System.Drawing.Size(40, 12);
+            this.label_week2.Size = new System.Drawing.Size(40, 14);
             this.label_week2.Text = "week";
             // 
             // label_date1
             // 
             this.label_date1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_date1.Location = new System.Drawing.Point(40, 127);
-            this.label_date1.Size = new System.Drawing.Size(52, 12);
+            this.label_date1.Size = new System.Drawing.Size(52, 14);
             this.label_date1.Text = "date";
             // 
             // label_week1
             // 
             this.label_week1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_week1.Location = new System.Drawing.Point(101, 127);
-            this.label_week1.Size = new System.Drawing.Size(40, 12);
+            this.label_week1.Size = new System.Drawing.Size(40, 14);
             this.label_week1.Text = "week";
             // 
             // label_date
             // 
             this.label_date.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_date.Location = new System.Drawing.Point(146, 66);
-            this.label_date.Size = new System.Drawing.Size(85, 12);
+            this.label_date.Size = new System.Drawing.Size(85, 14);
             this.label_date.Text = "date";
             // 
             // label_week
@@ -357,7 +359,7 @@ namespace MoTrip_PPC
             // 
             this.label_time4.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.label_time4.Location = new System.Drawing.Point(40, 228);
-            this.label_time4.Size = new System.Drawing.Size(59, 12);
+            this.label_time4.Size = new System.Drawing.Size(59, 15);
             this.label_time4.Text = "10:34 PM";
             // 
             // comboBox_city4
@@ -371,7 +373,7 @@ namespace MoTrip_PPC
             // 
             this.label_time3.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.label_time3.Location = new System.Drawing.Point(40, 189);
-            this.label_time3.Size = new System.Drawing.Size(59, 12);
+            this.label_time3.Size = new System.Drawing.Size(59, 15);
             this.label_time3.Text = "3:10 PM";
             // 
             // comboBox_city3
@@ -385,7 +387,7 @@ namespace MoTrip_PPC
             // 
             this.label_time2.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.label_time2.Location = new System.Drawing.Point(40, 150);
-            this.label_time2.Size = new System.Drawing.Size(59, 12);
+            this.label_time2.Size = new System.Drawing.Size(59, 15);
             this.label_time2.Text = "2:20 PM";
             // 
             // comboBox_city2
@@ -413,21 +415,21 @@ namespace MoTrip_PPC
             // 
             this.label_country.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_country.Location = new System.Drawing.Point(146, 26);
-            this.label_country.Size = new System.Drawing.Size(89, 12);
+            this.label_country.Size = new System.Drawing.Size(89, 14);
             this.label_country.Text = "USA";
             // 
             // label_time1
             // 
             this.label_time1.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
             this.label_time1.Location = new System.Drawing.Point(40, 111);
-            this.label_time1.Size = new System.Drawing.Size(59, 12);
+            this.label_time1.Size = new System.Drawing.Size(59, 15);
             this.label_time1.Text = "3:23 PM";
             // 
             // label_time
             // 
             this.label_time.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
             this.label_time.Location = new System.Drawing.Point(146, 39);
-            this.label_time.Size = new System.Drawing.Size(89, 12);
+            this.label_time.Size = new System.Drawing.Size(89, 14);
             this.label_time.Text = "12:23:06 PM";
             // 
             // pictureBoxNav
@@ -569,9 +571,15 @@ namespace MoTrip_PPC
             // 
             // menuItem2
             // 
+            this.menuItem2.MenuItems.Add(this.miConversion);
             this.menuItem2.MenuItems.Add(this.miCredit);
             this.menuItem2.MenuItems.Add(this.miAbout);
             this.menuItem2.Text = "Tools";
+            // 
+            // miConversion
+            // 
+            this.miConversion.Text = "Conversion";
+            this.miConversion.Click += new System.EventHandler(this.menuItem_conversion_Click);
             // 
             // miCredit
             // 

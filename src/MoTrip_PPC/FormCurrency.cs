@@ -116,7 +116,7 @@ namespace MoTrip_PPC
 			// 
 			this.label1.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.label1.Location = new System.Drawing.Point(96, 139);
-			this.label1.Size = new System.Drawing.Size(12, 14);
+			this.label1.Size = new System.Drawing.Size(12, 15);
 			this.label1.Text = "=";
 			// 
 			// lbl1
@@ -620,7 +620,7 @@ namespace MoTrip_PPC
 		private void button_rates_Click(object sender, System.EventArgs e)
 		{
 			FormRatesDetail formRatesDetail = new FormRatesDetail();
-			formRatesDetail.Parent = (FormMoTrip)this.Parent;
+			((FormMoTrip)this.Parent).HostForm(formRatesDetail);
 			// The form is hidden, not closed, so its amounts and totals remain when it is shown
 			// again.
 			this.Hide();

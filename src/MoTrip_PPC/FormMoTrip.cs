@@ -157,21 +157,25 @@ namespace MoTrip_PPC
 				case FORM_ENUM.Clock:
 					TryShowForm(fe);
 					ActiveForm = fClock;
+					Menu = fClock.mainMenuAll;
 					break;
 
 				case FORM_ENUM.World:
 					TryShowForm(fe);
 					ActiveForm = fWorld;
+					Menu = fWorld.mainMenuAll;
 					break;
 
 				case FORM_ENUM.Currency:
 					TryShowForm(fe);
 					ActiveForm = fCurrency;
+					Menu = fCurrency.mainMenuAll;
 					break;
 
 				case FORM_ENUM.Update:
 					TryShowForm(fe) ;
 					ActiveForm = fUpdate;
+					Menu = fUpdate.mainMenuAll;
 					break;
 				
 					
@@ -261,7 +265,7 @@ namespace MoTrip_PPC
 			{
 				case FORM_ENUM.Clock:
 					fClock = new FormClock();
-                    this.Controls.Add(fClock);
+                    HostForm(fClock);
                     fClock.initComboBoxCity();
 					fClock.Top = 0;
 					fClock.Left = 0;
@@ -270,7 +274,7 @@ namespace MoTrip_PPC
 
 				case FORM_ENUM.World:
 					fWorld	= new FormWorld();
-                    this.Controls.Add(fWorld);
+                    HostForm(fWorld);
 					fWorld.initData();
 					fWorld.Top = 0;
 					fWorld.Left = 0;
@@ -280,7 +284,7 @@ namespace MoTrip_PPC
 
 				case FORM_ENUM.Currency:
 					fCurrency = new FormCurrency();
-                    this.Controls.Add(fCurrency);
+                    HostForm(fCurrency);
 					fCurrency.initRateTable();
 					fCurrency.Top = 0;
 					fCurrency.Left = 0;
@@ -290,7 +294,7 @@ namespace MoTrip_PPC
 
 				case FORM_ENUM.Update:
 					fUpdate = new FormUpdate();
-                    this.Controls.Add(fUpdate);
+                    HostForm(fUpdate);
 					fUpdate.Top = 0;
 					fUpdate.Left = 0;
 					
@@ -301,6 +305,17 @@ namespace MoTrip_PPC
 					break;
 			}
 		}
+		/// <summary>
+		/// Hosts a screen in this window as on the device: not top-level, with no caption or
+		/// border of its own.
+		/// </summary>
+		public void HostForm(Form toHost)
+		{
+			toHost.TopLevel = false;
+			toHost.FormBorderStyle = FormBorderStyle.None;
+			this.Controls.Add(toHost);
+		}
+
 		#region Hide-Show Form
 		private void HideAllForms()
 		{

@@ -142,7 +142,7 @@ namespace MoTrip_PPC
 			// 
 			this.label_location.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold);
 			this.label_location.Location = new System.Drawing.Point(112, 134);
-			this.label_location.Size = new System.Drawing.Size(120, 16);
+			this.label_location.Size = new System.Drawing.Size(120, 17);
 			this.label_location.Text = "20E,40N";
 			this.label_location.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
@@ -150,14 +150,14 @@ namespace MoTrip_PPC
 			// 
 			this.label_date.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
 			this.label_date.Location = new System.Drawing.Point(144, 93);
-			this.label_date.Size = new System.Drawing.Size(90, 12);
+			this.label_date.Size = new System.Drawing.Size(90, 14);
 			this.label_date.Text = "date";
 			// 
 			// label_week
 			// 
 			this.label_week.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
 			this.label_week.Location = new System.Drawing.Point(144, 79);
-			this.label_week.Size = new System.Drawing.Size(90, 12);
+			this.label_week.Size = new System.Drawing.Size(90, 14);
 			this.label_week.Text = "day";
 			// 
 			// comboBox_city
@@ -170,21 +170,21 @@ namespace MoTrip_PPC
 			// 
 			this.label_country.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
 			this.label_country.Location = new System.Drawing.Point(144, 36);
-			this.label_country.Size = new System.Drawing.Size(96, 12);
+			this.label_country.Size = new System.Drawing.Size(96, 14);
 			this.label_country.Text = "USA";
 			// 
 			// label_region
 			// 
 			this.label_region.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
 			this.label_region.Location = new System.Drawing.Point(144, 24);
-			this.label_region.Size = new System.Drawing.Size(96, 12);
+			this.label_region.Size = new System.Drawing.Size(96, 14);
 			this.label_region.Text = "CA";
 			// 
 			// label_time
 			// 
 			this.label_time.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Bold);
 			this.label_time.Location = new System.Drawing.Point(144, 61);
-			this.label_time.Size = new System.Drawing.Size(90, 12);
+			this.label_time.Size = new System.Drawing.Size(90, 15);
 			this.label_time.Text = "12:23 PM";
 			// 
 			// pictureBox2
@@ -253,6 +253,7 @@ namespace MoTrip_PPC
 			// miAbout
 			// 
 			this.miAbout.Text = "About";
+			this.miAbout.Click += new System.EventHandler(this.miAbout_Click);
 			// 
 			// FormWorld
 			// 
@@ -600,6 +601,11 @@ namespace MoTrip_PPC
 		private void miCredit_Click(object sender, System.EventArgs e)
 		{
 			((FormMoTrip)Parent).OnPopupDialog(FormMoTrip.DIALOG_ENUM.Credit);
+		}
+
+		private void miAbout_Click(object sender, System.EventArgs e)
+		{
+			((FormMoTrip)Parent).OnPopupDialog(FormMoTrip.DIALOG_ENUM.About);
 		}
 		#endregion
 

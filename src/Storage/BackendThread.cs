@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.Services.Protocols;
 using System.Windows.Forms;
 using System.Threading;
-using Elfinland.Mobile.PPC;
+using Dalvotix.Mobile.PPC;
 
 namespace Storage
 {
@@ -59,8 +59,9 @@ namespace Storage
 				{
 					throw new Exception("abort");
 				}
-				// A true result here ends the run with the "codeinvalid" message.
-				if(ldr.CheckServiceCode(serviceCode))
+				// A code the service refuses, or cannot check, ends the run with the "codeinvalid"
+				// message.
+				if(!ldr.CheckServiceCode(serviceCode))
 				{
 					throw new Exception("codeinvalid");
 				}

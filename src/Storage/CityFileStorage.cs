@@ -17,7 +17,7 @@ namespace Storage
 		public CityFileStorage()
 		{
 			// The data file sits in the executable's folder.
-			string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			FILE_NAME=s+"\\"+SHORT_FILE_NAME;
 			alData=new ArrayList();
 		}

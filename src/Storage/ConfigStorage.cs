@@ -15,7 +15,7 @@ namespace Storage
 		public Config currentfg;
 		public ConfigStorage()
 		{
-			string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string s = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			FILE_NAME=s+"\\"+SHORT_FILE_NAME;
 			currentfg=new Config();
 		}

@@ -20,7 +20,7 @@ namespace Storage
 
 		public CurrencyFileStorage()
 		{
-			String directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			String directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			FILE_NAME = directoryPath+"\\"+SHORT_FILE_NAME;
 			alData = new ArrayList();
 		}

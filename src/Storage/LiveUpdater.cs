@@ -31,7 +31,7 @@ namespace Storage
 		/// </summary>
 		public static string GetFullPath(string shortName)
 		{
-			string directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			return directoryPath+"\\"+shortName;
 		}
 		/// <summary>

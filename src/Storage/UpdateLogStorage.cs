@@ -19,7 +19,7 @@ namespace Storage
 
 		public UpdateLogStorage()
 		{
-			String directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			String directoryPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 			FILE_NAME = directoryPath+"\\"+SHORT_FILE_NAME;
 			log = new UpdateLog();
 		}

@@ -58,5 +58,18 @@ namespace MoTrip_PPC.MoControls
 			DateTime ctime=today.Add(new TimeSpan(0,hour,min,second,0)-ts);
 			return ctime;
 		}
+
+		/// <summary>
+		/// Once the time in the alarm's zone has reached TimeToAlarm, the message is shown, once.
+		/// </summary>
+		private void aTimer_Tick(object sender, EventArgs e)
+		{
+			now=getTimeOfCurrentZone();
+			if(now.CompareTo(TimeToAlarm)>=0&&!message_showed)
+			{
+				message_showed=true;
+				MessageBox.Show(message);
+			}
+		}
 	}
 }
