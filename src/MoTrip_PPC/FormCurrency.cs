@@ -319,17 +319,17 @@ namespace MoTrip_PPC
 			// Each total is read back from its own displayed text, so it keeps only the digits
 			// double.ToString printed.
 			temp2 = System.Convert.ToDouble(textBox_sum1.Text);
-			temp = System.Convert.ToDouble(textBox1_1.Text);
+			temp = textBox1_1.Text.Equals("") ? 0 : System.Convert.ToDouble(textBox1_1.Text);
 			temp = temp+ temp2;
 			textBox_sum1.Text = temp.ToString();
     
 			temp2 = System.Convert.ToDouble(textBox_sum2.Text);
-			temp = System.Convert.ToDouble(textBox2_1.Text);
+			temp = textBox2_1.Text.Equals("") ? 0 : System.Convert.ToDouble(textBox2_1.Text);
 			temp = temp + temp2;
 			textBox_sum2.Text = temp.ToString();
     
 			temp2 = System.Convert.ToDouble(textBox_sum3.Text);
-			temp = System.Convert.ToDouble(textBox3_1.Text);
+			temp = textBox3_1.Text.Equals("") ? 0 : System.Convert.ToDouble(textBox3_1.Text);
 			temp = temp+temp2;
 			textBox_sum3.Text = temp.ToString();
 		}

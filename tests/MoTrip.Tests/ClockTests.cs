@@ -1,0 +1,80 @@
+using System;
+using System.Windows.Forms;
+using MoTrip_PPC;
+using Xunit;
+
+namespace MoTrip.Tests
+{
+	public class ClockTests : AppTest
+	{
+		private static TimeSpan OffsetNow(string zone)
+		{
+			return TimeZoneInfo.FindSystemTimeZoneById(zone).GetUtcOffset(DateTime.UtcNow);
+		}
+
+		private void Choose(string comboBox, string city)
+		{
+			App.Get<ComboBox>(main.fClock, comboBox).SelectedItem = city;
+		}
+
+		private string Shown(string label)
+		{
+			return App.Get<Label>(main.fClock, label).Text;
+		}
+
+		[Fact]
+		public void EachClockShowsTheTimeOfItsCityNow()
+		{
+			main = App.Start();
+			Choose("comboBox_city", "New Delhi");
+			Choose("comboBox_city1", "Sydney");
+			Choose("comboBox_city2", "New York");
+			Choose("comboBox_city3", "New Delhi");
+			App.Wait(2000);
+
+			Assert.Equal("India", Shown("label_country"));
+			App.AssertTimeAt(Shown("label_time"), new TimeSpan(5, 30, 0));
+			DateTime delhi = DateTime.UtcNow.AddMinutes(330);
+			Assert.Equal(delhi.DayOfWeek.ToString(), Shown("label_week"));
+			App.AssertTimeAt(Shown("label_time1"), OffsetNow("Australia/Sydney"));
+			App.AssertTimeAt(Shown("label_time2"), OffsetNow("America/New_York"));
+			App.AssertTimeAt(Shown("label_time3"), new TimeSpan(5, 30, 0));
+			Assert.Equal(delhi.Day + "/" + delhi.Month, Shown("label_date3"));
+			Assert.Equal(delhi.DayOfWeek.ToString().Substring(0, 3), Shown("label_week3"));
+		}
+
+		[Fact]
+		public void ChosenCitiesAreChosenAgainAtTheNextStart()
+		{
+			main = App.Start();
+			Choose("comboBox_city", "Tokyo");
+			Choose("comboBox_city4", "Paris");
+			main.Dispose();
+
+			main = App.Start();
+			Assert.Equal("Tokyo", App.Get<ComboBox>(main.fClock, "comboBox_city").Text);
+			Assert.Equal("Paris", App.Get<ComboBox>(main.fClock, "comboBox_city4").Text);
+			Assert.Equal("New York", App.Get<ComboBox>(main.fClock, "comboBox_city1").Text);
+		}
+
+		[Fact]
+		public void InfoButtonShowsTheHomeCitysDetailsUntilOk()
+		{
+			main = App.Start();
+			Choose("comboBox_city", "Sydney");
+			App.Click(main.fClock, "imageButton");
+
+			CityDetail detail = App.Opened<CityDetail>();
+			Assert.Equal("Sydney", App.Get<Label>(detail, "label_cityname").Text);
+			Assert.Equal("Australia", App.Get<Label>(detail, "label_country").Text);
+			Assert.Equal("GMT 10 Australian Eastern Standard Time ", App.Get<Label>(detail, "label_GMT").Text);
+			Assert.Equal("151.2E, 33.8S", App.Get<Label>(detail, "label_location").Text);
+			Assert.Equal("NSW", App.Get<Label>(detail, "label_region").Text);
+			Assert.Equal("24 C", App.Get<Label>(detail, "label_temperature").Text);
+			Assert.Equal("58%", App.Get<Label>(detail, "label_humidity").Text);
+
+			App.Click(detail, "button_OK");
+			Assert.True(detail.IsDisposed);
+		}
+	}
+}
