@@ -113,7 +113,7 @@ namespace MoTrip_PPC
 			// button_OK
 			// 
 			this.button_OK.Location = new System.Drawing.Point(88, 208);
-			this.button_OK.Size = new System.Drawing.Size(50, 20);
+			this.button_OK.Size = new System.Drawing.Size(50, 22);
 			this.button_OK.Text = "OK";
 			this.button_OK.Click += new System.EventHandler(this.button_OK_Click);
 			// 
