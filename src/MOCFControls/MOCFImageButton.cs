@@ -6,7 +6,7 @@ namespace MOCFControls
 {
 	/// <summary>
 	/// Image button: draws its Image over its area and raises Click when clicked. With
-	/// IsTransparent set, the image's background colour (its top-left pixel) is left out, so the
+	/// IsTransparent set, the image's background colour (its top-left pixel, as MOCFLabel takes it) is left out, so the
 	/// parent shows through.
 	/// </summary>
 	public class MOCFImageButton : System.Windows.Forms.Control
@@ -47,7 +47,7 @@ namespace MOCFControls
 				ImageAttributes attributes = new ImageAttributes();
 				if (m_isTransparent)
 				{
-					Color background = new Bitmap(m_image).GetPixel(0, 0);
+					Color background = MOCFLabel.BackgroundImageColor(m_image);
 					attributes.SetColorKey(background, background);
 				}
 				e.Graphics.DrawImage(m_image, ClientRectangle, 0, 0, m_image.Width, m_image.Height, GraphicsUnit.Pixel, attributes);

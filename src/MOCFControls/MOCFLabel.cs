@@ -107,7 +107,7 @@ namespace MOCFControls
 		/// <summary>
 		/// The colour of the top-left pixel stands for the image background.
 		/// </summary>
-		private Color BackgroundImageColor(Image image)
+		internal static Color BackgroundImageColor(Image image)
 		{
 			Bitmap m_cmpTemp=new Bitmap(image);
 			return m_cmpTemp.GetPixel(0,0);

@@ -87,8 +87,8 @@ namespace MoTrip.Tests
 			UpdateServer.UpdateServer cut = new UpdateServer.UpdateServer(0, served);
 			cut.Start();
 			App.UseUpdateServer(cut.Port);
-			string weatherBefore = File.ReadAllText(Path.Combine(App.Folder, "mt_weather.dat"));
-			string citiesBefore = File.ReadAllText(Path.Combine(App.Folder, "mt_city.dat"));
+			string weatherBefore = File.ReadAllText(LiveUpdater.GetFullPath(LiveUpdater.WEATHER_FILE_NAME));
+			string citiesBefore = File.ReadAllText(LiveUpdater.GetFullPath(LiveUpdater.CITY_FILE_NAME));
 
 			LiveUpdater updater = new LiveUpdater();
 			Assert.False(updater.UpdateWeatherFile("EN"));
@@ -96,8 +96,8 @@ namespace MoTrip.Tests
 			cut.Stop();
 			Directory.Delete(served, true);
 
-			Assert.Equal(weatherBefore, File.ReadAllText(Path.Combine(App.Folder, "mt_weather.dat")));
-			Assert.Equal(citiesBefore, File.ReadAllText(Path.Combine(App.Folder, "mt_city.dat")));
+			Assert.Equal(weatherBefore, File.ReadAllText(LiveUpdater.GetFullPath(LiveUpdater.WEATHER_FILE_NAME)));
+			Assert.Equal(citiesBefore, File.ReadAllText(LiveUpdater.GetFullPath(LiveUpdater.CITY_FILE_NAME)));
 		}
 
 		[Fact]
