@@ -237,13 +237,12 @@ namespace MoTrip_PPC
 			// not a number, leaving the labels half updated.
 			double lng = Double.Parse(city.longitude);
 			double lat = Double.Parse(city.latitude);
-			// Rounds to one decimal by adding 0.5 and truncating toward zero: 113.26 becomes
-			// 1133.1, then 1133, then 113.3. A negative value such as -113.26 gives -1132.1, then
-			// -1132, then -113.2.
-			int temp2 = (int)(lng*10+0.5);
+			// Rounds to one decimal, halves away from zero: 113.26 becomes 1132.6, then 1133,
+			// then 113.3, and -113.26 becomes -113.3.
+			int temp2 = (int)System.Math.Round(lng*10, System.MidpointRounding.AwayFromZero);
 			lng=temp2;
 			lng=lng/10;
-			temp2 = (int)(lat*10+0.5);
+			temp2 = (int)System.Math.Round(lat*10, System.MidpointRounding.AwayFromZero);
 			lat=temp2;
 			lat=lat/10;
 			

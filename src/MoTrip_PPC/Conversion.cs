@@ -181,8 +181,7 @@ namespace MoTrip_PPC
 		}
 
 		/// <summary>
-		/// Searches length units only and returns null when nothing matches. Two units share the
-		/// empty symbol, so choosing either one finds 市尺 first.
+		/// Searches length units only and returns null when nothing matches.
 		/// </summary>
 		private Measure getMeasureBySymbol(string symbol)
 		{
@@ -222,9 +221,9 @@ namespace MoTrip_PPC
 			sLength.Add(length);
 			length = new Measure("Linear Measure", "千米", "KM", "1000");
 			sLength.Add(length);
-			length = new Measure("Linear Measure", "市尺", "", "0.33333333333");
+			length = new Measure("Linear Measure", "市尺", "市尺", "0.33333333333");
 			sLength.Add(length);
-			length = new Measure("Linear Measure", "市里", "", "500");
+			length = new Measure("Linear Measure", "市里", "市里", "500");
 			sLength.Add(length);
 
 

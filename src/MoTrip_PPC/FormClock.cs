@@ -675,11 +675,15 @@ namespace MoTrip_PPC
                     // on text it cannot read.
                     double d = double.Parse(temp.latitude);
                     // A negative latitude is read as the southern hemisphere, where the
-                    // daylight-saving period starts late in one year and ends early in the next,
-                    // so the end is pushed a year on to fall after the start.
+                    // daylight-saving period starts late in one year and ends early in the next:
+                    // before this year's end the period is the one that began last year, after it
+                    // the end is pushed a year on to fall after the start.
                     if (d < 0)
                     {
-                        end = end.AddYears(1);
+                        if (DateTime.Now < end)
+                            start = start.AddYears(-1);
+                        else
+                            end = end.AddYears(1);
                     }
                     // The flag is forced on for every city whose DSTStart is not "n/a", so the
                     // start and end dates passed next are what decide the DST period.
@@ -782,7 +786,10 @@ namespace MoTrip_PPC
                     double d = double.Parse(temp.latitude);
                     if (d < 0)
                     {
-                        end = end.AddYears(1);
+                        if (DateTime.Now < end)
+                            start = start.AddYears(-1);
+                        else
+                            end = end.AddYears(1);
                     }
                     smallclock1.isdaylightsaving = true;//因为istanbul DST判断不合理，所以这里强行设定
                     smallclock1.setDSTStart(start);
@@ -811,7 +818,10 @@ namespace MoTrip_PPC
                     double d = double.Parse(temp.latitude);
                     if (d < 0)
                     {
-                        end = end.AddYears(1);
+                        if (DateTime.Now < end)
+                            start = start.AddYears(-1);
+                        else
+                            end = end.AddYears(1);
                     }
                     smallclock2.isdaylightsaving = true;//因为istanbul DST判断不合理，所以这里强行设定
                     smallclock2.setDSTStart(start);
@@ -839,7 +849,10 @@ namespace MoTrip_PPC
                     double d = double.Parse(temp.latitude);
                     if (d < 0)
                     {
-                        end = end.AddYears(1);
+                        if (DateTime.Now < end)
+                            start = start.AddYears(-1);
+                        else
+                            end = end.AddYears(1);
                     }
                     smallclock3.isdaylightsaving = true;//因为istanbul DST判断不合理，所以这里强行设定
                     smallclock3.setDSTStart(start);
@@ -868,7 +881,10 @@ namespace MoTrip_PPC
                     double d = double.Parse(temp.latitude);
                     if (d < 0)
                     {
-                        end = end.AddYears(1);
+                        if (DateTime.Now < end)
+                            start = start.AddYears(-1);
+                        else
+                            end = end.AddYears(1);
                     }
                     smallclock4.isdaylightsaving = true;//因为istanbul DST判断不合理，所以这里强行设定
                     smallclock4.setDSTStart(start);

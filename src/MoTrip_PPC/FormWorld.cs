@@ -332,11 +332,15 @@ namespace MoTrip_PPC
 					DateTime EndDateTime = city.String2DateTime(city.DSTEnd);
 					double latitude = double.Parse(city.latitude);
 					// In the southern hemisphere daylight saving starts late in one year and ends
-					// early in the next. Moving the end a year forward keeps it after the start,
+					// early in the next. Before this year's end the period is the one that began
+					// last year; after it the end moves a year forward to stay after the start,
 					// e.g. October start and April end becomes April of the following year.
 					if (latitude<0)
 					{
-						EndDateTime = EndDateTime.AddYears(1);
+						if (DateTime.Now < EndDateTime)
+							StartDateTime = StartDateTime.AddYears(-1);
+						else
+							EndDateTime = EndDateTime.AddYears(1);
 					}
 					bigclock.isdaylightsaving = true;
 					bigclock.setDSTStart(StartDateTime);
@@ -414,12 +418,11 @@ namespace MoTrip_PPC
 				string location = "";
 				double longitude = double.Parse(city.longitude);
 				double latitude = double.Parse(city.latitude);
-				// Rounds to one decimal by adding 0.5 and casting to int. For example 116.46 gives
-				// 1165 and so 116.5. The cast truncates toward zero, so -73.96 gives -739 and so
-				// -73.9.
-				int itmp = (int)(longitude * 10 + 0.5);
+				// Rounds to one decimal, halves away from zero. For example 116.46 gives 1165 and
+				// so 116.5, and -73.96 gives -740 and so -74.
+				int itmp = (int)Math.Round(longitude * 10, MidpointRounding.AwayFromZero);
 				longitude = ((double)itmp / 10);
-				itmp = (int)(latitude * 10 + 0.5);
+				itmp = (int)Math.Round(latitude * 10, MidpointRounding.AwayFromZero);
 				latitude = ((double)itmp / 10);
 				// Zero longitude is shown as W and zero latitude as S.
 				if (longitude > 0)

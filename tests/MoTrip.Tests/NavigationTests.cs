@@ -80,6 +80,10 @@ namespace MoTrip.Tests
 			input.Text = "1.5x";
 			Assert.Equal("1.5", input.Text);
 			Assert.Equal("1500", App.Get<TextBox>(conversion, "textBox_output").Text);
+			// The two units without a letter symbol are each found as themselves.
+			input.Text = "1";
+			App.Get<ComboBox>(conversion, "comboBox_source").SelectedItem = "市里";
+			Assert.Equal("500", App.Get<TextBox>(conversion, "textBox_output").Text);
 
 			App.Click(conversion, "button_OK");
 			Assert.True(conversion.IsDisposed);

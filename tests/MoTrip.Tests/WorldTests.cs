@@ -22,17 +22,17 @@ namespace MoTrip.Tests
 			Assert.Equal("Beijing", Shown("label_region"));
 			Assert.Equal("116.5E, 39.9N", Shown("label_location"));
 
-			// New York lies at about (63, 31) on the 213x112 map.
+			// Sao Paulo lies at about (79, 71) on the 213x112 map.
 			PictureBox map = App.Get<PictureBox>(main.fWorld, "pictureBox2");
 			typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.Invoke(map, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 65, 33, 0) });
+				.Invoke(map, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 80, 72, 0) });
 			App.Wait(1500);
 
-			Assert.Equal("New York", App.Get<ComboBox>(main.fWorld, "comboBox_city").Text);
-			Assert.Equal("USA", Shown("label_country"));
-			Assert.Equal("NY", Shown("label_region"));
-			Assert.Equal("73.9W, 40.8N", Shown("label_location"));
-			App.AssertTimeAt(Shown("label_time"), TimeZoneInfo.FindSystemTimeZoneById("America/New_York").GetUtcOffset(DateTime.UtcNow));
+			Assert.Equal("Sao Paulo", App.Get<ComboBox>(main.fWorld, "comboBox_city").Text);
+			Assert.Equal("Brazil", Shown("label_country"));
+			Assert.Equal("SP", Shown("label_region"));
+			Assert.Equal("46.6W, 23.6S", Shown("label_location"));
+			App.AssertTimeAt(Shown("label_time"), new TimeSpan(-3, 0, 0));
 		}
 
 		[Fact]
