@@ -46,9 +46,9 @@ namespace MOCFControls
 		{
 			base.OnPaint(e);
 
-			Pen penblack=new Pen(Color.Red,1);
+			Pen penblack=new Pen(Color.Black,1);
 			Pen penred=new Pen(Color.Red,1);
-			Pen penblue=new Pen(Color.Red,1);
+			Pen penblue=new Pen(Color.Blue,1);
 			float dminute=((float)now.Minute)/60;
 			// Angles run counterclockwise from 3 o'clock, so "360 - fraction + 90" puts 12 at the
 			// top. At 3:30 the hour angle is 360 - 105 + 90 = 345 degrees, just below 3.
@@ -74,7 +74,9 @@ namespace MOCFControls
 			e.Graphics.DrawLine(penblack,this.center.X-1,this.center.Y,this.ptr_hour.X,this.ptr_hour.Y);
 			e.Graphics.DrawLine(penblack,this.center.X+1,this.center.Y,this.ptr_hour.X,this.ptr_hour.Y);
 
-			
+			penblack.Dispose();
+			penred.Dispose();
+			penblue.Dispose();
 		}
 
 		public Point GetPoint(Point ptCenter,int nRadius,float fAngle)
@@ -135,7 +137,7 @@ namespace MOCFControls
 			TimeZone ctz=TimeZone.CurrentTimeZone;
 			TimeSpan ts=ctz.GetUtcOffset(today);
 			DateTime ctime=today.Add(new TimeSpan(0,hour,min,second,0)-ts);
-			DateTime utctime=ctime.ToUniversalTime();
+			DateTime utctime=today.ToUniversalTime();
 			// One hour is added only when the flag is set and the UTC time lies within
 			// DSTStart..DSTEnd, both ends inclusive.
 			if(this.isdaylightsaving&&utctime.CompareTo(this.DSTStart)>=0&&utctime.CompareTo(this.DSTEnd)<=0)

@@ -52,10 +52,15 @@ namespace MOCFControls
 				string s=this.Text;
 				Font f = new Font("Arial",16,FontStyle.Regular);				
 				SolidBrush fontColor = new SolidBrush(Color.Black);
-				float l = this.Top;
-				float h = this.Left;
+				// The offscreen bitmap is the label's own area, so the text starts at its corner.
+				float l = 0;
+				float h = 0;
 				gOffscreen.DrawString(s, f, fontColor,l,h);
+				f.Dispose();
+				fontColor.Dispose();
 			}
+			bgbrush.Dispose();
+			gOffscreen.Dispose();
 
 			e.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
 			base.OnPaint(e);
@@ -67,6 +72,7 @@ namespace MOCFControls
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
+			base.OnPaintBackground(e);
 			if (m_bmpOffscreen == null)
 			{
 				m_bmpOffscreen = new Bitmap(ClientSize.Width, ClientSize.Height);
@@ -82,13 +88,17 @@ namespace MOCFControls
 				string s=this.Text;
 				Font f = new Font("Arial",16,FontStyle.Regular);				
 				SolidBrush fontColor = new SolidBrush(Color.Black);
-				float l = this.Top;
-				float h = this.Left;
+				// The offscreen bitmap is the label's own area, so the text starts at its corner.
+				float l = 0;
+				float h = 0;
 				gOffscreen.DrawString(s, f, fontColor,l,h);
+				f.Dispose();
+				fontColor.Dispose();
 			}
+			bgbrush.Dispose();
+			gOffscreen.Dispose();
 
 			e.Graphics.DrawImage(m_bmpOffscreen, 0, 0);
-			base.OnPaint(e);
 		}
 
 		/// <summary>
