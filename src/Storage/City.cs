@@ -116,8 +116,8 @@ namespace Storage
 			return -1;
 		}
 		/// <summary>
-		/// Accepts "h" or "h:mm", e.g. "5:30" gives 5.5. Unparsable text yields 0, or just the
-		/// hours when only the minutes fail.
+		/// Accepts "h" or "h:mm", e.g. "5:30" gives 5.5; the minutes take the hour's sign, so
+		/// "-3:30" gives -3.5. Unparsable text yields 0, or just the hours when only the minutes fail.
 		/// </summary>
 		public float getTimeZone()
 		{
@@ -133,6 +133,8 @@ namespace Storage
 				if(tzparts.Length>1)
 				{
 					min=int.Parse(tzparts[1]);
+					if(tzparts[0].Trim().StartsWith("-"))
+						min=-min;
 					tmz+=((float)min)/60;
 				}
 			}

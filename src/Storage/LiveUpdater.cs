@@ -142,15 +142,22 @@ namespace Storage
 		}
 
 		/// <summary>
-		/// Overwrites localFile and returns false instead of throwing on a write error.
+		/// Overwrites localFile and returns false instead of throwing on a write error; the file is
+		/// closed either way.
 		/// </summary>
 		public bool SaveTempFile(string localFile,string tempFileString)
 		{
 			try
 			{
 				StreamWriter sw = new StreamWriter(localFile);
-				sw.Write(tempFileString);
-				sw.Close();
+				try
+				{
+					sw.Write(tempFileString);
+				}
+				finally
+				{
+					sw.Close();
+				}
 				return true;
 			}
 			catch (Exception)

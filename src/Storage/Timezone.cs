@@ -44,8 +44,8 @@ namespace Storage
 			return ret;
 		}
 		/// <summary>
-		/// Turns the offset text into hours, e.g. "5:30" gives 5 + 30/60 = 5.5. An unparsable value
-		/// gives what was parsed before it, or 0.
+		/// Turns the offset text into hours, e.g. "5:30" gives 5 + 30/60 = 5.5; the minutes take the
+		/// hour's sign, so "-3:30" gives -3.5. An unparsable value gives what was parsed before it, or 0.
 		/// </summary>
 		public float getTimeZone()
 		{
@@ -58,6 +58,8 @@ namespace Storage
 				if (ss.Length>1)
 				{
 					int m = int.Parse(ss[1]);
+					if (ss[0].Trim().StartsWith("-"))
+						m = -m;
 					ret = ret + (m/60f);
 				}
 
