@@ -287,6 +287,8 @@ namespace MoTrip_PPC
 				// The path, prefixed with the namespace, must match an embedded resource name, or
 				// no image stream is found.
 				String picPath = w.getpicBysky(w.sky);
+				if (this.pictureBox_sky.Image != null)
+					this.pictureBox_sky.Image.Dispose();
 				this.pictureBox_sky.Image = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("MoTrip_PPC."+picPath));
 				this.label_humidity.Text = w.humidity+"%";
 

@@ -241,8 +241,8 @@ namespace MoTrip_PPC
 		}
 
 		/// <summary>
-		/// Runs on every keystroke and every unit change. Any failure, including an empty box or a
-		/// list with nothing selected, lands in the catch.
+		/// Runs on every keystroke and every unit change. Any failure, including an empty box, lands
+		/// in the catch; with no unit selected nothing is converted.
 		/// </summary>
 		private void convert()
 		{
@@ -251,6 +251,8 @@ namespace MoTrip_PPC
 			try
 			{
 				inputD = Double.Parse(input);
+				if(this.comboBox_source.SelectedItem==null || this.comboBox_des.SelectedItem==null)
+					return;
 				String symbol = this.comboBox_source.SelectedItem.ToString();
 				Measure sourceMeasure;
 				sourceMeasure = getMeasureBySymbol(symbol);

@@ -477,14 +477,14 @@ namespace MoTrip_PPC
             this.button_cancel.Location = new System.Drawing.Point(144, 192);
             this.button_cancel.Size = new System.Drawing.Size(56, 24);
             this.button_cancel.Text = "Cancel";
-            this.button_cancel.Click += new System.EventHandler(this.button_on_Click);
+            this.button_cancel.Click += new System.EventHandler(this.button_cancel_Click);
             // 
             // button_off
             // 
             this.button_off.Location = new System.Drawing.Point(80, 192);
             this.button_off.Size = new System.Drawing.Size(48, 24);
             this.button_off.Text = "Off";
-            this.button_off.Click += new System.EventHandler(this.button_on_Click);
+            this.button_off.Click += new System.EventHandler(this.button_off_Click);
             // 
             // button_on
             // 
@@ -696,11 +696,17 @@ namespace MoTrip_PPC
                 label_week.Text = thenow.DayOfWeek.ToString();//枚举转换string
                 label_date.Text = thenow.ToLongDateString();
 
-                // The weather record for the city's ICAO code is used without a null check, and
-                // the picture name it returns must match an embedded resource.
+                // The last city's icon is released; a city with no weather record shows none. The
+                // picture name a record gives must match an embedded resource.
+                if (pictureBox_sky.Image != null)
+                    pictureBox_sky.Image.Dispose();
+                pictureBox_sky.Image = null;
                 Storage.Weather tempWeatherdata = (this.Parent as FormMoTrip).weatherfs.getWeatherByCityIcao(temp.icao);
-                String path = tempWeatherdata.getpicBysky(tempWeatherdata.sky);
-                pictureBox_sky.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("MoTrip_PPC." + path));
+                if (tempWeatherdata != null)
+                {
+                    String path = tempWeatherdata.getpicBysky(tempWeatherdata.sky);
+                    pictureBox_sky.Image = new Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("MoTrip_PPC." + path));
+                }
             }
             saveConfig();
 
@@ -946,9 +952,26 @@ namespace MoTrip_PPC
             // midnight it can differ from the local date.
             DateTime alarmnow = new DateTime(tempnow.Year,tempnow.Month,tempnow.Day, h,m,0,0); //根据当前时区时间和设置的时间，生成一个新的datatime
             
-            the_alarm_clock = new AlarmClock();
-            the_alarm_clock.setAlarm(bigclock.getTimeZone(), alarmnow, this.textBox_message.Text);
+            // There is one alarm: setting it again replaces its time, type and message.
+            if (the_alarm_clock == null)
+                the_alarm_clock = new AlarmClock();
+            // Item 1 of comboBox_alarmtype is "everyday".
+            the_alarm_clock.setAlarm(bigclock.getTimeZone(), alarmnow, this.textBox_message.Text, comboBox_alarmtype.SelectedIndex == 1);
             // Sending the panel back and hiding it returns panelToday to view.
+            this.panel_alarm.SendToBack();
+            this.panel_alarm.Visible = false;
+        }
+
+        private void button_off_Click(object sender, EventArgs e)
+        {
+            if (the_alarm_clock != null)
+                the_alarm_clock.stopAlarm();
+            this.panel_alarm.SendToBack();
+            this.panel_alarm.Visible = false;
+        }
+
+        private void button_cancel_Click(object sender, EventArgs e)
+        {
             this.panel_alarm.SendToBack();
             this.panel_alarm.Visible = false;
         }

@@ -230,6 +230,7 @@ namespace MoTrip_PPC
                     fc = new FormCredit();
 
                     fc.ShowDialog();
+                    fc.Dispose();
 
                     fc = null;
 
@@ -241,6 +242,7 @@ namespace MoTrip_PPC
 				case DIALOG_ENUM.About:
                     FormAbout fa = new FormAbout();
                     fa.ShowDialog();
+                    fa.Dispose();
 
                     ActiveForm.BringToFront();
                     ActiveForm.Show();

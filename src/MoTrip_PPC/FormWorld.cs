@@ -412,7 +412,7 @@ namespace MoTrip_PPC
 		private void showCityDetail(Storage.City city, Storage.Currency currency)
 		{
 			// Any failure here (unparsable coordinates, no weather entry, missing icon resource)
-			// is swallowed, and the labels and icon keep their previous values.
+			// is swallowed: the labels keep their previous values, and the icon shows none.
 			try
 			{
 				string location = "";
@@ -459,6 +459,10 @@ namespace MoTrip_PPC
 				label_location.Text = location;
 
 
+				// The last city's icon is released before the new one is looked up.
+				if (pictureBox_sky.Image != null)
+					pictureBox_sky.Image.Dispose();
+				pictureBox_sky.Image = null;
 				Storage.Weather weather = ((FormMoTrip)Parent).weatherfs.getWeatherByCityIcao(city.icao);
 				string s = weather.getpicBysky(weather.sky);
 				// getpicBysky supplies the icon's resource file name, which is appended to the
@@ -539,6 +543,9 @@ namespace MoTrip_PPC
 			g.DrawLine(pen2, p.X, p.Y-3, p.X, p.Y+3);
 			g.DrawLine(pen1, p.X-3, p.Y, p.X+3, p.Y);
 			g.DrawLine(pen1, p.X, p.Y-3, p.X, p.Y+3);
+			pen1.Dispose();
+			pen2.Dispose();
+			pen3.Dispose();
 		}
 
 		private void pictureBox2_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)

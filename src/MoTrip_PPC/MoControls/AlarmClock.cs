@@ -19,6 +19,7 @@ namespace MoTrip_PPC.MoControls
 
 		private string message;
 		private bool message_showed;
+		private bool everyday;
 
 		public AlarmClock()
 		{
@@ -32,13 +33,19 @@ namespace MoTrip_PPC.MoControls
 			message_showed=false;
 		}
 
-		public void setAlarm(float timezone,DateTime time,string smessage)
+		public void setAlarm(float timezone,DateTime time,string smessage,bool severyday)
 		{
 			TimeZone=timezone;
 			TimeToAlarm=time;
 			message=smessage;
+			everyday=severyday;
 			aTimer.Enabled=true;
 			message_showed=false;
+		}
+
+		public void stopAlarm()
+		{
+			aTimer.Enabled=false;
 		}
 
 		/// <summary>
@@ -60,7 +67,8 @@ namespace MoTrip_PPC.MoControls
 		}
 
 		/// <summary>
-		/// Once the time in the alarm's zone has reached TimeToAlarm, the message is shown, once.
+		/// Once the time in the alarm's zone has reached TimeToAlarm, the message is shown, once; an
+		/// everyday alarm then waits for the same time on the next day.
 		/// </summary>
 		private void aTimer_Tick(object sender, EventArgs e)
 		{
@@ -69,6 +77,11 @@ namespace MoTrip_PPC.MoControls
 			{
 				message_showed=true;
 				MessageBox.Show(message);
+				if(everyday)
+				{
+					TimeToAlarm=TimeToAlarm.AddDays(1);
+					message_showed=false;
+				}
 			}
 		}
 	}
