@@ -52,7 +52,7 @@ namespace MOCFControls
 			float dminute=((float)now.Minute)/60;
 			// Angles run counterclockwise from 3 o'clock, so "360 - fraction + 90" puts 12 at the
 			// top. At 3:30 the hour angle is 360 - 105 + 90 = 345 degrees, just below 3.
-			arc_h=360-((360*((float)now.Hour+dminute))/12)+90;
+			arc_h=360-((360*(now.Hour+dminute))/12)+90;
 			// Integer division, so the minute and second hands move in 6-degree steps.
 			arc_m=360-360*now.Minute/60 +90;
 			arc_s=360-360*now.Second/60 +90;

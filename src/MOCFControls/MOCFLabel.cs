@@ -49,13 +49,10 @@ namespace MOCFControls
 			gOffscreen.FillRectangle(bgbrush, ClientRectangle);
 			if (Text != null)
 			{
-				string s=this.Text;
 				Font f = new Font("Arial",16,FontStyle.Regular);				
 				SolidBrush fontColor = new SolidBrush(Color.Black);
 				// The offscreen bitmap is the label's own area, so the text starts at its corner.
-				float l = 0;
-				float h = 0;
-				gOffscreen.DrawString(s, f, fontColor,l,h);
+				gOffscreen.DrawString(Text, f, fontColor,0,0);
 				f.Dispose();
 				fontColor.Dispose();
 			}
@@ -85,13 +82,10 @@ namespace MOCFControls
 
 			if (Text != null)
 			{
-				string s=this.Text;
 				Font f = new Font("Arial",16,FontStyle.Regular);				
 				SolidBrush fontColor = new SolidBrush(Color.Black);
 				// The offscreen bitmap is the label's own area, so the text starts at its corner.
-				float l = 0;
-				float h = 0;
-				gOffscreen.DrawString(s, f, fontColor,l,h);
+				gOffscreen.DrawString(Text, f, fontColor,0,0);
 				f.Dispose();
 				fontColor.Dispose();
 			}
@@ -119,8 +113,7 @@ namespace MOCFControls
 		/// </summary>
 		internal static Color BackgroundImageColor(Image image)
 		{
-			Bitmap m_cmpTemp=new Bitmap(image);
-			return m_cmpTemp.GetPixel(0,0);
+			return new Bitmap(image).GetPixel(0,0);
 		}
 		
 	}
