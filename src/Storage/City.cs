@@ -67,9 +67,7 @@ namespace Storage
 		}
 		public override string ToString()
 		{
-			string ret;
-			ret=this.icao+" "+this.name+" "+this.region+" "+this.country+" "+this.timezone+" "+this.longitude+" "+this.latitude+" "+this.DSTStart+" "+this.DSTEnd;
-			return ret;
+			return this.icao+" "+this.name+" "+this.region+" "+this.country+" "+this.timezone+" "+this.longitude+" "+this.latitude+" "+this.DSTStart+" "+this.DSTEnd;
 		}
 		//parse string to datetime.
 		public DateTime String2DateTime(string timestring)
@@ -124,8 +122,7 @@ namespace Storage
 			float tmz=0f;
 			try
 			{
-				string stmz=this.timezone;
-				string[] tzparts=stmz.Split(new Char[]{':'});
+				string[] tzparts=this.timezone.Split(new Char[]{':'});
 				int hour=0;
 				int min=0;
 				hour=int.Parse(tzparts[0]);

@@ -54,9 +54,7 @@ namespace Storage
 		}
 		public override string ToString()
 		{
-			string ret;
-			ret=this.homeCity+" "+this.subCity1+" "+this.subCity2+" "+this.subCity3+" "+this.subCity4+" "+this.homeCityofFormWorld;
-			return ret;
+			return this.homeCity+" "+this.subCity1+" "+this.subCity2+" "+this.subCity3+" "+this.subCity4+" "+this.homeCityofFormWorld;
 		}
 
 	}

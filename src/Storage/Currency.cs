@@ -44,9 +44,7 @@ namespace Storage
 		}
 		public override string ToString()
 		{
-			string ret;
-			ret=this.code +" "+this.fromUsdRate+" "+this.toUsdRate+" "+this.currencyName;
-			return ret;
+			return this.code +" "+this.fromUsdRate+" "+this.toUsdRate+" "+this.currencyName;
 		}
 		/// <summary>
 		/// Returns the first word of currencyName, e.g. "Japan Yen" gives "Japan". An empty name

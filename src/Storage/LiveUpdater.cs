@@ -102,8 +102,7 @@ namespace Storage
 			try
 			{
 				WorldUpdateService cs = new WorldUpdateService();
-				bool ret = cs.CheckServiceCodeValid(serviceCode);
-				return ret;
+				return cs.CheckServiceCodeValid(serviceCode);
 			}
 			catch (Exception)
 			{			

@@ -50,8 +50,7 @@ namespace Storage
 
 		public override string ToString()
 		{
-			string ret = type+" "+name+" "+symbol+" "+toMainUnit;
-			return ret;
+			return type+" "+name+" "+symbol+" "+toMainUnit;
 		}
 	}
 }

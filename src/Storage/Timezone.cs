@@ -40,8 +40,7 @@ namespace Storage
 
 		public override string ToString()
 		{
-			string ret = timezoneoffset+" "+timezonename;
-			return ret;
+			return timezoneoffset+" "+timezonename;
 		}
 		/// <summary>
 		/// Turns the offset text into hours, e.g. "5:30" gives 5 + 30/60 = 5.5; the minutes take the

@@ -37,8 +37,7 @@ namespace Storage
 
 		public override string ToString()
 		{
-			string ret = lastUpdateDate;
-			return ret;
+			return lastUpdateDate;
 		}
 
 	}

@@ -56,8 +56,7 @@ namespace Storage
 
 		public override string ToString()
 		{
-			string ret = icao+" "+temperature+" "+humidity+" "+sky+" "+utctime;
-			return ret;
+			return icao+" "+temperature+" "+humidity+" "+sky+" "+utctime;
 		}
 		/// <summary>
 		/// Maps a sky condition to an icon file by exact, case-sensitive match. The parameter hides

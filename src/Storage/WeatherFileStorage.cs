@@ -128,7 +128,7 @@ namespace Storage
 			{
 				Weather w = (Weather)alData[i];
 				if (w.icao.Equals(cityicao))
-					return (Weather)alData[i];
+					return w;
 			}
 			return null;
 		}
