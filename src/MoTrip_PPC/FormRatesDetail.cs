@@ -169,7 +169,7 @@ namespace MoTrip_PPC
 			// The code is the text before the first '-', so codes must not contain '-'.
 			string[] codeAndText = currencyText.Split('-');
 			string currencyCode = codeAndText[0];
-			oldCurrency = cfs.getCurrenceByCode(currencyCode);
+			oldCurrency = cfs.getCurrencyByCode(currencyCode);
 			double newRate, baseRate;
 			baseRate = double.Parse(oldCurrency.toUsdRate);
 			newRate = 0;

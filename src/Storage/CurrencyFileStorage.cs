@@ -129,7 +129,7 @@ namespace Storage
 		/// <summary>
 		/// Returns the first exact match, or null when none matches.
 		/// </summary>
-		public Currency getCurrenceByCountry(string country)
+		public Currency getCurrencyByCountry(string country)
 		{
 			for (int i=0;i<alData.Count;i++)
 			{
@@ -139,7 +139,7 @@ namespace Storage
 			return null;
 		}
 
-		public Currency getCurrenceByCode(string code)
+		public Currency getCurrencyByCode(string code)
 		{
 			for (int i=0;i<alData.Count;i++)
 			{

@@ -74,8 +74,8 @@ namespace MoTrip.Tests
 			Assert.Equal("FOG", weather.getWeatherByCityIcao("ZBAA").sky);
 			CurrencyFileStorage currencies = new CurrencyFileStorage();
 			currencies.Load();
-			Assert.Equal("1.4", currencies.getCurrenceByCode("CAD").fromUsdRate);
-			Assert.Equal("0.8", currencies.getCurrenceByCode("EUR").fromUsdRate);
+			Assert.Equal("1.4", currencies.getCurrencyByCode("CAD").fromUsdRate);
+			Assert.Equal("0.8", currencies.getCurrencyByCode("EUR").fromUsdRate);
 		}
 
 		[Fact]
