@@ -26,7 +26,7 @@ namespace MoTrip_PPC
 		private System.Windows.Forms.Label label_temperature;
 		private System.Windows.Forms.Label label_sky;
 		private System.Windows.Forms.Label label_humidity;
-		private System.Windows.Forms.Label label_ucttime;
+		private System.Windows.Forms.Label label_utctime;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.Label label8;
 		private System.Windows.Forms.Button button2;
@@ -69,7 +69,7 @@ namespace MoTrip_PPC
 			this.label9 = new System.Windows.Forms.Label();
 			this.label_sky = new System.Windows.Forms.Label();
 			this.label_humidity = new System.Windows.Forms.Label();
-			this.label_ucttime = new System.Windows.Forms.Label();
+			this.label_utctime = new System.Windows.Forms.Label();
 			this.pictureBox_sky = new System.Windows.Forms.PictureBox();
 			this.button1 = new System.Windows.Forms.Button();
 			this.label8 = new System.Windows.Forms.Label();
@@ -162,11 +162,11 @@ namespace MoTrip_PPC
 			this.label_humidity.Size = new System.Drawing.Size(80, 16);
 			this.label_humidity.Text = "humidity";
 			// 
-			// label_ucttime
+			// label_utctime
 			// 
-			this.label_ucttime.Location = new System.Drawing.Point(12, 129);
-			this.label_ucttime.Size = new System.Drawing.Size(200, 15);
-			this.label_ucttime.Text = "ucttime";
+			this.label_utctime.Location = new System.Drawing.Point(12, 129);
+			this.label_utctime.Size = new System.Drawing.Size(200, 15);
+			this.label_utctime.Text = "ucttime";
 			// 
 			// pictureBox_sky
 			// 
@@ -200,7 +200,7 @@ namespace MoTrip_PPC
 			this.Controls.Add(this.button2);
 			this.Controls.Add(this.button1);
 			this.Controls.Add(this.pictureBox_sky);
-			this.Controls.Add(this.label_ucttime);
+			this.Controls.Add(this.label_utctime);
 			this.Controls.Add(this.label_humidity);
 			this.Controls.Add(this.label_sky);
 			this.Controls.Add(this.label9);
@@ -292,14 +292,14 @@ namespace MoTrip_PPC
 				this.pictureBox_sky.Image = new System.Drawing.Bitmap(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("MoTrip_PPC."+picPath));
 				this.label_humidity.Text = w.humidity+"%";
 
-				this.label_ucttime.Text = w.utctime;
+				this.label_utctime.Text = w.utctime;
 			}
 			else
 			{
 				this.label_temperature.Text = "";
 				this.label_sky.Text = "";
 				this.label_humidity.Text = "";
-				this.label_ucttime.Text = "";
+				this.label_utctime.Text = "";
 			}
 			this.Invalidate();
 		}

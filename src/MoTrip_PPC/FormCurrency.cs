@@ -287,7 +287,7 @@ namespace MoTrip_PPC
 			// miAbout
 			// 
 			this.miAbout.Text = "About";
-			this.miAbout.Click += new System.EventHandler(this.miAbout_Click_1);
+			this.miAbout.Click += new System.EventHandler(this.miAbout_Click);
 			// 
 			// FormCurrency
 			// 
@@ -654,7 +654,7 @@ namespace MoTrip_PPC
 			((FormMoTrip)this.Parent).OnPopupDialog(FormMoTrip.DIALOG_ENUM.Credit);
 		}
 
-		private void miAbout_Click_1(object sender, System.EventArgs e)
+		private void miAbout_Click(object sender, System.EventArgs e)
 		{
 			((FormMoTrip)this.Parent).OnPopupDialog(FormMoTrip.DIALOG_ENUM.About);
 		}

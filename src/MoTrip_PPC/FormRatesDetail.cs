@@ -66,7 +66,7 @@ namespace MoTrip_PPC
 			this.btnUpdate.Location = new System.Drawing.Point(120, 198);
 			this.btnUpdate.Size = new System.Drawing.Size(88, 24);
 			this.btnUpdate.Text = "Update Now!";
-			this.btnUpdate.Click += new System.EventHandler(this.btnOK_Click);
+			this.btnUpdate.Click += new System.EventHandler(this.btnUpdate_Click);
 			// 
 			// dataGridTableStyle1
 			// 
@@ -132,7 +132,7 @@ namespace MoTrip_PPC
 		/// <summary>
 		/// Wired to the Update Now button. It switches the host to the update screen.
 		/// </summary>
-		private void btnOK_Click(object sender, System.EventArgs e)
+		private void btnUpdate_Click(object sender, System.EventArgs e)
 		{
 			((FormMoTrip)this.Parent).OnChangeForm(FormMoTrip.FORM_ENUM.Update);
 		}

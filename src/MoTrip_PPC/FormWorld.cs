@@ -478,7 +478,7 @@ namespace MoTrip_PPC
 		/// Convert longitude and latitude to map position
 		/// </summary>
 		/// <param name="lo">longitude        (-180E~180E)</param>
-		/// <param name="la">atitude        (-90S~90N)</param>
+		/// <param name="la">latitude        (-90S~90N)</param>
 		/// <returns></returns>
 		private Point getPosOnMap(double lo, double la)
 		{
@@ -496,18 +496,14 @@ namespace MoTrip_PPC
 
 		private double getLongitude(Point p)
 		{
-			double lo;
 			// X 0 maps to -180 and X 213 to 180; X 106 gives about -0.85.
-			lo = (360.0 * p.X / 213) - 180;
-			return lo;
+			return (360.0 * p.X / 213) - 180;
 		}
 		 
 		private double getLatitude(Point p)
 		{
-			double atitu;
 			// Y 0 maps to 90, Y 56 to 0 and Y 112 to -90.
-			atitu = ((112 - p.Y) * 180.0 / 112) - 90;
-			return atitu;
+			return ((112 - p.Y) * 180.0 / 112) - 90;
 		}
 
 
@@ -519,8 +515,8 @@ namespace MoTrip_PPC
 			{
 			Storage.City city = getCityByname(comboBox_city.SelectedItem.ToString());
 			double lo = double.Parse(city.longitude);
-			double atitu = double.Parse(city.latitude);
-			Point p = getPosOnMap(lo, atitu);
+			double la = double.Parse(city.latitude);
+			Point p = getPosOnMap(lo, la);
 			DrawCross(p, e.Graphics);
 			}
 			catch (Exception){}
@@ -552,10 +548,10 @@ namespace MoTrip_PPC
 		{
 			Point p = new Point(e.X,e.Y);
 
-			double lon, atitu;
+			double lon, lat;
 			lon = getLongitude(p);
-			atitu = getLatitude(p);
-			Storage.City city = cfs.getNearestCity(lon, atitu);
+			lat = getLatitude(p);
+			Storage.City city = cfs.getNearestCity(lon, lat);
 			// Setting the selection raises SelectedValueChanged, which updates the clock, labels
 			// and marker.
 			comboBox_city.SelectedItem = city.name;
