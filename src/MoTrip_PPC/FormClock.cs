@@ -618,7 +618,7 @@ namespace MoTrip_PPC
             // cfs and calls saveConfig.
             cfs = (this.Parent as FormMoTrip).cfs;
             currentConfig = (this.Parent as FormMoTrip).configcfs.getCurrentConfig();
-            Storage.City temp = new Storage.City();
+            Storage.City temp;
             int sum = cfs.getCityCount();
             for (int i = 0; i < sum; i++)
             {
@@ -720,7 +720,7 @@ namespace MoTrip_PPC
         /// </summary>
         private Storage.City getCityByName(String cityname) 
         {
-            Storage.City temp = new Storage.City();
+            Storage.City temp;
             int sum = cfs.getCityCount();
             for (int i = 0; i < sum; i++)
             {
@@ -738,8 +738,7 @@ namespace MoTrip_PPC
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
         {
-            DateTime temptime = new DateTime();
-            temptime = bigclock.getTime();
+            DateTime temptime = bigclock.getTime();
             String week = temptime.DayOfWeek.ToString();
             label_time.Text = String.Format("{0}/{1}/{2}:{3}", temptime.Day, temptime.Month, temptime.Year, week.Substring(0, 3)) + "\n";
             label_time.Text = temptime.ToLongTimeString();
@@ -910,7 +909,6 @@ namespace MoTrip_PPC
         {
             CityDetail temp = new CityDetail();
             String cityname = comboBox_city.SelectedItem.ToString();
-            int sum = cfs.getCityCount();
             Storage.City temp1 = getCityByName(cityname);
             if (temp1 != null)
             {

@@ -353,7 +353,7 @@ namespace MoTrip_PPC
 		{
 			this.cfs = ((FormMoTrip)this.Parent).currencyfs;
 			int size = cfs.getCurrencyCount();
-			Storage.Currency temp = new Storage.Currency();
+			Storage.Currency temp;
 			for (int i=0;i<size;i++)
 			{
 				temp = cfs.getCurrency(i);
@@ -527,9 +527,7 @@ namespace MoTrip_PPC
 		{
 			double sRate = double.Parse(source.toUsdRate);
 			double endRate = double.Parse(des.fromUsdRate);
-			double result = sRate*endRate;
-
-			return result;
+			return sRate*endRate;
 		}
 
 		private Storage.Currency getCurrencyByCode(String scode)

@@ -120,7 +120,7 @@ namespace MoTrip_PPC
 
 		private void FormMoTrip_Load(object sender, System.EventArgs e)
 		{
-            this.Text = Storage.StringResource.GetStringFromResource(this.GetType().Assembly, "form.main.caption"); ;
+            this.Text = Storage.StringResource.GetStringFromResource(this.GetType().Assembly, "form.main.caption");
 		}		
 		#endregion
 

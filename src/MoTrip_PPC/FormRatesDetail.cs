@@ -146,7 +146,7 @@ namespace MoTrip_PPC
 		{
 			cfs = ((FormMoTrip)this.Parent).currencyfs;
 			int count = cfs.getCurrencyCount();
-			Storage.Currency currency = new Currency();
+			Storage.Currency currency;
 
 			comboBox_base.Items.Clear();
 

@@ -13,7 +13,6 @@ namespace MoTrip_PPC.MoControls
 		private DateTime TimeToAlarm;
 
 		private DateTime now;
-		private DateTime temp;
 
 		private System.Windows.Forms.Timer aTimer;
 
