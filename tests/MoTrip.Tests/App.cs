@@ -157,8 +157,16 @@ namespace MoTrip.Tests
 		public static void AssertTimeAt(string shown, TimeSpan offset)
 		{
 			TimeSpan expected = DateTime.UtcNow.Add(offset).TimeOfDay;
-			double minutes = Math.Abs((DateTime.Parse(shown).TimeOfDay - expected).TotalMinutes);
-			Assert.True(Math.Min(minutes, 1440 - minutes) < 2, shown + " is not " + expected);
+			Assert.True(MinutesApart(shown, expected) < 2, shown + " is not " + expected);
+		}
+
+		/// <summary>
+		/// How many minutes a shown time is from a time of day, the shorter way round midnight.
+		/// </summary>
+		public static double MinutesApart(string shown, TimeSpan time)
+		{
+			double minutes = Math.Abs((DateTime.Parse(shown).TimeOfDay - time).TotalMinutes);
+			return Math.Min(minutes, 1440 - minutes);
 		}
 	}
 }

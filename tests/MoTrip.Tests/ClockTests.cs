@@ -51,9 +51,12 @@ namespace MoTrip.Tests
 			Assert.Equal(delhi.Day + "/" + delhi.Month, Shown("label_date3"));
 			Assert.Equal(delhi.DayOfWeek.ToString().Substring(0, 3), Shown("label_week3"));
 
+			TimeSpan home = DateTime.Parse(Shown("label_time")).TimeOfDay;
+			TimeSpan sub = DateTime.Parse(Shown("label_time4")).TimeOfDay;
 			Choose("comboBox_city4", "St. John's");
 			Choose("comboBox_city", "St. John's");
-			App.Wait(1500);
+			// A clock takes its new city's zone at its own next tick, which a busy machine may bring late.
+			App.Pump(() => App.MinutesApart(Shown("label_time"), home) > 2 && App.MinutesApart(Shown("label_time4"), sub) > 2);
 			Assert.Equal("Canada", Shown("label_country"));
 			App.AssertTimeAt(Shown("label_time"), new TimeSpan(-3, -30, 0));
 			App.AssertTimeAt(Shown("label_time4"), new TimeSpan(-3, -30, 0));
